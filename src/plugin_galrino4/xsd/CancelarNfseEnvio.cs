@@ -1,0 +1,46 @@
+namespace nfse_galrino
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+
+    [GeneratedCode("svcutil", "4.0.30319.1")]
+    [Serializable]
+    [XmlType(AnonymousType=true, Namespace="http://shad.galrino.com.br/schemas/iss/nfse_v1_2.xsd")]
+    [DesignerCategory("code")]
+    [DebuggerStepThrough]
+    public class CancelarNfseEnvio
+    {
+        private tcIdentificacaoRequerente identificacaoRequerenteField;
+        
+        private tcPedidoCancelamento pedidoField;
+
+        [XmlElement(Order=0)]
+        public tcIdentificacaoRequerente IdentificacaoRequerente
+        {
+            get
+            {
+                return this.identificacaoRequerenteField;
+            }
+            set
+            {
+                this.identificacaoRequerenteField = value;
+            }
+        }
+
+        [XmlElement(Order=1)]
+        public tcPedidoCancelamento Pedido
+        {
+            get
+            {
+                return this.pedidoField;
+            }
+            set
+            {
+                this.pedidoField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace nfse_galrino
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+
+    [GeneratedCode("svcutil", "4.0.30319.1")]
+    [DesignerCategory("code")]
+    [DebuggerStepThrough]
+    [Serializable]
+    [XmlType(AnonymousType=true, Namespace="http://shad.galrino.com.br/schemas/iss/nfse_v1_2.xsd")]
+    public class ConsultarLoteRpsEnvio
+    {
+        private tcIdentificacaoRequerente identificacaoRequerenteField;
+        
+        private string numeroLoteField;
+
+        [XmlElement(Order=0)]
+        public tcIdentificacaoRequerente IdentificacaoRequerente
+        {
+            get
+            {
+                return this.identificacaoRequerenteField;
+            }
+            set
+            {
+                this.identificacaoRequerenteField = value;
+            }
+        }
+
+        [XmlElement(DataType="nonNegativeInteger", Order=1)]
+        public string NumeroLote
+        {
+            get
+            {
+                return this.numeroLoteField;
+            }
+            set
+            {
+                this.numeroLoteField = value;
+            }
+        }
+    }
+}
