@@ -15,6 +15,8 @@ using plugins.Funcoes;
 
 namespace plugins
 {
+    using nfse_galrino = proxy_galrino4;
+
     public class plugin_galrino4 : IPluginSolucao
     {
         private const string VERSAONOVA = "9";

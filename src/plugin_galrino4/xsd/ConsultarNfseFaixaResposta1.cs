@@ -4,6 +4,7 @@ namespace nfse_galrino
     using System.ComponentModel;
     using System.Diagnostics;
     using System.ServiceModel;
+    using proxy_galrino4;
 
     [MessageContract(IsWrapped=false)]
     [DebuggerStepThrough]

@@ -5,6 +5,7 @@ namespace nfse_galrino
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Xml.Serialization;
+    using proxy_galrino4;
 
     [GeneratedCode("svcutil", "4.0.30319.1")]
     [Serializable]

@@ -5,6 +5,7 @@ namespace nfse_galrino
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Xml.Serialization;
+    using proxy_galrino4;
 
     [DebuggerStepThrough]
     [DesignerCategory("code")]

@@ -587,4 +587,14 @@ namespace proxy_galrino4 {
         
         public ListaMensagemRetorno ListaMensagemRetorno;
     }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://shad.galrino.com.br/schemas/iss/nfse_v1_2.xsd")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("SharpDevelop", "4.2.2.8818-3d0b926b")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class SubstituirNfseRespostaRetSubstituicaoNfseSubstituidora {
+        
+        public tcCompNfse CompNfse;
+    }
 }
