@@ -3,7 +3,10 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 
@@ -77,12 +80,12 @@ namespace plugin_galrino4.tests
             return resposta;
         }
 
-        protected string ConsultaLote(string protocolo)
+        protected string ConsultaLote(string protocolo, string endereco = null)
         {
             BeltaroConsultarLoteRpsEnvio envio = Envelope<BeltaroConsultarLoteRpsEnvio>("ConsultarLoteRps.xml");
             envio.ConsultarLoteRpsEnvio.Protocolo = protocolo;
             string resposta = "";
-            plugin.BeltaroConsultarLoteRps(envio, url, null, ref resposta);
+            plugin.BeltaroConsultarLoteRps(envio, endereco ?? url, null, ref resposta);
             return resposta;
         }
     }
@@ -266,6 +269,50 @@ namespace plugin_galrino4.tests
             string resposta = ConsultaLote("99");
             Assert.Equal("3", Elemento(resposta, "Situacao").Value);
             Assert.Contains("99", Elemento(resposta, "Mensagem").Value);
+        }
+
+        [Fact]
+        public void CertificadoTlsDoServidorSoAceitoQuandoEOConfigurado()
+        {
+            Assert.True(AceitaServidorTls("prefeitura.pfx"));
+            Assert.False(AceitaServidorTls("outro.pfx")); //mesmo CN, outro numero de serie
+
+            //usaRaizCert = sim: exige tambem a cadeia valida, que o certificado autoassinado nao tem
+            File.WriteAllText("integrador_nfse.xml", File.ReadAllText("integrador_nfse.xml").Replace("<usaRaizCert>nao<", "<usaRaizCert>sim<"));
+            Assert.False(AceitaServidorTls("prefeitura.pfx"));
+        }
+
+        //Servidor TLS que apresenta o certificado do pfx; diz se o plug-in aceitou o handshake
+        private bool AceitaServidorTls(string pfx)
+        {
+            X509Certificate2 certificado = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pfx), "");
+            TcpListener tls = new TcpListener(IPAddress.Loopback, 0);
+            tls.Start();
+            bool aceito = false;
+            Thread servidorTls = new Thread(() =>
+            {
+                using (TcpClient cliente = tls.AcceptTcpClient())
+                using (SslStream ssl = new SslStream(cliente.GetStream()))
+                {
+                    try
+                    {
+                        ssl.AuthenticateAsServer(certificado);
+                        aceito = true;
+                    }
+                    catch (Exception) { }
+                }
+            });
+            servidorTls.Start();
+
+            try
+            {
+                ConsultaLote("1", "https://127.0.0.1:" + ((IPEndPoint)tls.LocalEndpoint).Port + "/WebTributAiseTributacaoWS/nfseService");
+            }
+            catch (Exception) { } //o servidor TLS nao responde a requisicao
+
+            servidorTls.Join();
+            tls.Stop();
+            return aceito;
         }
 
         private static decimal[] Itens(BeltaroEnviarLoteRpsEnvio envio)

@@ -42,9 +42,6 @@ namespace plugins.proxy_galrino
         //e exige a cadeia valida quando usaRaizCert = sim
         private bool ValidaCertificadoServidor(object sender, X509Certificate certificado, X509Chain cadeia, SslPolicyErrors erros)
         {
-            if (certificado == null)
-                return false;
-
             X509Certificate2 certificadoServidor = new X509Certificate2(certificado);
 
             if (!certificadoServidor.GetNameInfo(X509NameType.SimpleName, false).Equals(cnServidor)
