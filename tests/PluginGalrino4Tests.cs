@@ -125,7 +125,7 @@ namespace plugin_galrino4.tests
             string resposta = ConsultaLote("1");
             Assert.Equal("4", Elemento(resposta, "Situacao").Value);
             Assert.Equal(ano + "00000000001", Elemento(resposta, "Numero").Value);
-            Assert.Equal("101", Elemento(Elemento(resposta, "IdentificacaoRps").ToString(), "Numero").Value);
+            Assert.Equal("101", Elemento(resposta, "IdentificacaoRps").Element("Numero").Value);
             Assert.Equal(850.00m, Valor(resposta, "BaseCalculo"));
             Assert.Equal(17.00m, Valor(resposta, "ValorIss"));
             Assert.Equal(913.50m, Valor(resposta, "ValorLiquidoNfse"));
