@@ -16,6 +16,12 @@ namespace example
     {
         public static int Main(string[] args)
         {
+            if (args.Length == 0)
+            {
+                Console.Error.WriteLine("Uso: example.exe Versao | RetornaURLs | OPERACAO ENVELOPE.xml URL [CERTIFICADO]");
+                return 1;
+            }
+
             IPluginSolucao plugin = new plugins.plugin_galrino4();
             string resposta = "";
             string url = args.Length > 2 ? args[2] : null;

@@ -173,6 +173,14 @@ namespace plugin_galrino4.tests
             Assert.Equal(ano + "00000000001", Elemento(resposta, "Numero").Value);
             Assert.Equal(3.00m, Valor(resposta, "Aliquota"));
             Assert.Equal(970.00m, Valor(resposta, "ValorLiquidoNfse"));
+            Assert.Equal("1", Elemento(resposta, "ResponsavelRetencao").Value);
+
+            //RPS sem tomador
+            BeltaroEnviarLoteRpsEnvio envio = Envelope<BeltaroEnviarLoteRpsEnvio>("EnviarLoteRpsSincrono.xml");
+            envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Tomador = null;
+            plugin.BeltaroEnviarLoteRpsSincrono(envio, url, null, 1, 0, ref resposta);
+            Assert.Equal(ano + "00000000002", Elemento(resposta, "Numero").Value);
+            Assert.Empty(XDocument.Parse(resposta).Descendants("Tomador"));
         }
     }
 
@@ -276,6 +284,7 @@ namespace plugin_galrino4.tests
         {
             Assert.True(AceitaServidorTls("prefeitura.pfx"));
             Assert.False(AceitaServidorTls("outro.pfx")); //mesmo CN, outro numero de serie
+            Assert.False(AceitaServidorTls("copia.pfx")); //mesmo CN e numero de serie, outra chave
 
             //usaRaizCert = sim: exige tambem a cadeia valida, que o certificado autoassinado nao tem
             File.WriteAllText("integrador_nfse.xml", File.ReadAllText("integrador_nfse.xml").Replace("<usaRaizCert>nao<", "<usaRaizCert>sim<"));

@@ -637,6 +637,7 @@ namespace plugins
 
                 destServico.IssRetido = origServico.IssRetido;
                 destServico.ResponsavelRetencao = origServico.ResponsavelRetencao;
+                destServico.ResponsavelRetencaoSpecified = origServico.ResponsavelRetencaoSpecified;
                 destServico.Discriminacao = origServico.Discriminacao;
                 destServico.CodigoMunicipio = origServico.CodigoMunicipio;
                 destServico.ExigibilidadeISS = origServico.ExigibilidadeISS;
@@ -993,6 +994,7 @@ namespace plugins
 
                 destServico.IssRetido = origServico.IssRetido;
                 destServico.ResponsavelRetencao = origServico.ResponsavelRetencao;
+                destServico.ResponsavelRetencaoSpecified = origServico.ResponsavelRetencaoSpecified;
                 destServico.Discriminacao = origServico.Discriminacao;
                 destServico.CodigoMunicipio = origServico.CodigoMunicipio;
                 destServico.ExigibilidadeISS = origServico.ExigibilidadeISS;
@@ -1108,45 +1110,48 @@ namespace plugins
 
                 #region tomador
 
-                destDPS.Tomador = new nfse_galrino.tcDadosTomador();
-                //classes menores
-                nfse_galrino.tcDadosTomador destTomador = destDPS.Tomador;
-                nfsetipos.tcDadosTomador origTomador = origDPS.Tomador;
-
-                if (origTomador.IdentificacaoTomador != null)
+                if (origDPS.Tomador != null)
                 {
-                    destTomador.IdentificacaoTomador = new nfse_galrino.tcIdentificacaoTomador();
+                    destDPS.Tomador = new nfse_galrino.tcDadosTomador();
+                    //classes menores
+                    nfse_galrino.tcDadosTomador destTomador = destDPS.Tomador;
+                    nfsetipos.tcDadosTomador origTomador = origDPS.Tomador;
 
-                    if (origTomador.IdentificacaoTomador.CpfCnpj != null)
+                    if (origTomador.IdentificacaoTomador != null)
                     {
-                        destTomador.IdentificacaoTomador.CpfCnpj = new nfse_galrino.tcCpfCnpj();
-                        destTomador.IdentificacaoTomador.CpfCnpj.ItemElementName = origTomador.IdentificacaoTomador.CpfCnpj.ItemElementName == nfsetipos.ItemChoiceType.Cnpj ? nfse_galrino.ItemChoiceType.Cnpj : nfse_galrino.ItemChoiceType.Cpf;
-                        destTomador.IdentificacaoTomador.CpfCnpj.Item = origTomador.IdentificacaoTomador.CpfCnpj.Item;
+                        destTomador.IdentificacaoTomador = new nfse_galrino.tcIdentificacaoTomador();
+
+                        if (origTomador.IdentificacaoTomador.CpfCnpj != null)
+                        {
+                            destTomador.IdentificacaoTomador.CpfCnpj = new nfse_galrino.tcCpfCnpj();
+                            destTomador.IdentificacaoTomador.CpfCnpj.ItemElementName = origTomador.IdentificacaoTomador.CpfCnpj.ItemElementName == nfsetipos.ItemChoiceType.Cnpj ? nfse_galrino.ItemChoiceType.Cnpj : nfse_galrino.ItemChoiceType.Cpf;
+                            destTomador.IdentificacaoTomador.CpfCnpj.Item = origTomador.IdentificacaoTomador.CpfCnpj.Item;
+                        }
+
+                        destTomador.IdentificacaoTomador.InscricaoMunicipal = origTomador.IdentificacaoTomador.InscricaoMunicipal;
                     }
 
-                    destTomador.IdentificacaoTomador.InscricaoMunicipal = origTomador.IdentificacaoTomador.InscricaoMunicipal;
-                }
+                    destTomador.RazaoSocial = origTomador.RazaoSocial;
 
-                destTomador.RazaoSocial = origTomador.RazaoSocial;
+                    if (origTomador.Endereco != null)
+                    {
+                        destTomador.Endereco = new nfse_galrino.tcEndereco();
+                        destTomador.Endereco.Endereco = origTomador.Endereco.Endereco;
+                        destTomador.Endereco.Numero = origTomador.Endereco.Numero;
+                        destTomador.Endereco.Complemento = origTomador.Endereco.Complemento;
+                        destTomador.Endereco.Bairro = origTomador.Endereco.Bairro;
+                        destTomador.Endereco.CodigoMunicipioSpecified = origTomador.Endereco.CodigoMunicipioSpecified;
+                        destTomador.Endereco.CodigoMunicipio = origTomador.Endereco.CodigoMunicipio;
+                        destTomador.Endereco.Uf = origTomador.Endereco.Uf;
+                        destTomador.Endereco.Cep = origTomador.Endereco.Cep;
+                    }
 
-                if (origTomador.Endereco != null)
-                {
-                    destTomador.Endereco = new nfse_galrino.tcEndereco();
-                    destTomador.Endereco.Endereco = origTomador.Endereco.Endereco;
-                    destTomador.Endereco.Numero = origTomador.Endereco.Numero;
-                    destTomador.Endereco.Complemento = origTomador.Endereco.Complemento;
-                    destTomador.Endereco.Bairro = origTomador.Endereco.Bairro;
-                    destTomador.Endereco.CodigoMunicipioSpecified = origTomador.Endereco.CodigoMunicipioSpecified;
-                    destTomador.Endereco.CodigoMunicipio = origTomador.Endereco.CodigoMunicipio;
-                    destTomador.Endereco.Uf = origTomador.Endereco.Uf;
-                    destTomador.Endereco.Cep = origTomador.Endereco.Cep;
-                }
-
-                if (origTomador.Contato != null)
-                {
-                    destTomador.Contato = new nfse_galrino.tcContato();
-                    destTomador.Contato.Telefone = origTomador.Contato.Telefone;
-                    destTomador.Contato.Email = origTomador.Contato.Email;
+                    if (origTomador.Contato != null)
+                    {
+                        destTomador.Contato = new nfse_galrino.tcContato();
+                        destTomador.Contato.Telefone = origTomador.Contato.Telefone;
+                        destTomador.Contato.Email = origTomador.Contato.Email;
+                    }
                 }
 
                 #endregion
@@ -1416,8 +1421,8 @@ namespace plugins
 
                 destDS.IssRetido = origDS.IssRetido;
                 
-                destDS.ResponsavelRetencaoSpecified = destDS.ResponsavelRetencaoSpecified;
-                destDS.ResponsavelRetencao = destDS.ResponsavelRetencao;
+                destDS.ResponsavelRetencaoSpecified = origDS.ResponsavelRetencaoSpecified;
+                destDS.ResponsavelRetencao = origDS.ResponsavelRetencao;
 
                 destDS.Discriminacao = origDS.Discriminacao;
                 destDS.CodigoMunicipio = origDS.CodigoMunicipio;
@@ -1600,6 +1605,7 @@ namespace plugins
                     dest.ItemsElementName[newCount] = nfsetipos.ItemsChoiceType3.ListaMensagemRetorno;
                     dest.Items[newCount] = new nfsetipos.ListaMensagemRetorno();
                     ConverteListaMensagemRetorno((nfse_galrino.ListaMensagemRetorno)orig.Items[i], (nfsetipos.ListaMensagemRetorno)dest.Items[newCount]);
+                    newCount = newCount + 1;
                 }
             }
             if (validChat != null)

@@ -14,6 +14,7 @@ namespace plugins.proxy_galrino
         private readonly string validaRaizCert;
         private readonly string cnServidor;
         private readonly string serialServidor;
+        private readonly X509Certificate2 certificadoPrefeitura;
         private readonly NfsePortServiceCertificado service;
 
         #endregion
@@ -23,6 +24,7 @@ namespace plugins.proxy_galrino
             this.validaRaizCert = validaRaizCert;
             this.cnServidor = cnServidor;
             this.serialServidor = serialServidor;
+            this.certificadoPrefeitura = new X509Certificate2(certificadoServidor);
 
             service = new NfsePortServiceCertificado(ValidaCertificadoServidor);
             service.Url = url;
@@ -38,14 +40,15 @@ namespace plugins.proxy_galrino
             return service;
         }
 
-        //Aceita somente o certificado da prefeitura configurado (CN e numero de serie),
+        //Aceita somente o certificado da prefeitura configurado (o do arquivo chave, com seu CN e numero de serie),
         //e exige a cadeia valida quando usaRaizCert = sim
         private bool ValidaCertificadoServidor(object sender, X509Certificate certificado, X509Chain cadeia, SslPolicyErrors erros)
         {
             X509Certificate2 certificadoServidor = new X509Certificate2(certificado);
 
             if (!certificadoServidor.GetNameInfo(X509NameType.SimpleName, false).Equals(cnServidor)
-                || !certificadoServidor.SerialNumber.Equals(serialServidor, StringComparison.OrdinalIgnoreCase))
+                || !certificadoServidor.SerialNumber.Equals(serialServidor, StringComparison.OrdinalIgnoreCase)
+                || !certificadoServidor.Thumbprint.Equals(certificadoPrefeitura.Thumbprint))
                 return false;
 
             if (validaRaizCert.Equals("sim"))
