@@ -73,8 +73,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
 
             Log.WriteLine("CN_SERVIDOR = " + CN_SERVIDOR);
             Log.WriteLine("CERTIFICADO_SERVIDOR " + CERTIFICADO_SERVIDOR);
@@ -157,8 +157,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
             #endregion
 
             #region Recebe o ENVIO em XML e Converte ENVIAR_LOTE_RPS_ENVIO
@@ -236,8 +236,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
             #endregion
 
             #region Recebe o ENVIO em XML e Converte ENVIAR_LOTE_RPS_ENVIO
@@ -314,8 +314,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
             #endregion
 
             #region Recebe o ENVIO em XML e Converte ENVIAR_LOTE_RPS_ENVIO
@@ -396,8 +396,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
             #endregion
 
             #region Recebe o ENVIO em XML e Converte ENVIAR_LOTE_RPS_ENVIO
@@ -477,8 +477,8 @@ namespace plugins
             //Certificado Prefeitura
             X509Certificate2 certificadoPrefeitura = CarregaCertificadoPrefeitura(sNomeCertificado);
 
-            //Seta caminho e nome do certificado no parametro do integrador_nfse.ini
-            prcSetaParanIni(certificadoPrefeitura, sNomeCertificado);
+            //Seta os parametros do certificado do servidor: CN, arquivo e numero de serie
+            SetaParametrosCertificadoServidor(certificadoPrefeitura, sNomeCertificado);
             #endregion
 
             #region Recebe o ENVIO em XML e Converte ENVIAR_LOTE_RPS_ENVIO
@@ -1841,7 +1841,7 @@ namespace plugins
         }
         #endregion
         #region Metodos Suporte
-        private void prcSetaParanIni(X509Certificate2 certificadoPrefeitura, string nomeCertificado)
+        private void SetaParametrosCertificadoServidor(X509Certificate2 certificadoPrefeitura, string nomeCertificado)
         {             
             CN_SERVIDOR = "";
             CERTIFICADO_SERVIDOR = "";
