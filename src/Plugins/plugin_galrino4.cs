@@ -99,8 +99,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length); 
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
 
             #endregion
             #region Requisitando WebService
@@ -178,8 +177,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length);
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
             #endregion
             #region Requisitando WebService
 
@@ -257,8 +255,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length);
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
             #endregion
             #region Requisitando WebService
             //Criando conexao com o webservice
@@ -335,8 +332,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length);
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
             #endregion
             #region Requisitando WebService
 
@@ -417,8 +413,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length);
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
             #endregion
             #region Requisitando WebService
 
@@ -498,8 +493,7 @@ namespace plugins
             stream.Read(data, 0, (int)stream.Length);
 
             //Escrevendo no log
-            string teste = Encoding.UTF8.GetString(data);
-            Log.WriteLine("ENVIO convertido\r\n" + teste);
+            Log.WriteLine("ENVIO convertido\r\n" + Encoding.UTF8.GetString(data));
             #endregion
             #region Requisitando WebService
 
@@ -673,10 +667,7 @@ namespace plugins
                             if (envio.ComplementoServicos[x].IdentificacaoRps.Numero.Equals(envio.ComplementoRps[i].IdentificacaoRps.Numero))
                             {
                                 destServico.ListaItensServico[iTotalServicos] = new nfse_galrino.tcItemServico();
-                                destServico.ListaItensServico[iTotalServicos].ItemListaServico = envio.ComplementoServicos[x].Servico.ItemListaServico;                                
-                                
-                                destServico.ListaItensServico[iTotalServicos].ItemListaServico =
-                                                   destServico.ListaItensServico[iTotalServicos].ItemListaServico;
+                                destServico.ListaItensServico[iTotalServicos].ItemListaServico = envio.ComplementoServicos[x].Servico.ItemListaServico;
                                 destServico.ListaItensServico[iTotalServicos].CodigoCnae = envio.ComplementoServicos[x].Servico.CodigoCnae;
 
                                 if (envio.ComplementoServicos[x].Servico.Discriminacao != null && envio.ComplementoServicos[x].Servico.Discriminacao.Length > 20)
@@ -1580,7 +1571,7 @@ namespace plugins
             dest.Items = new object[arraySize];
             dest.ItemsElementName = new nfsetipos.ItemsChoiceType3[arraySize];
 
-            object validChat = null;
+            object protocolo = null;
             int newCount = 0;
             for (int i = 0; i < orig.Items.Length; i++)
             {
@@ -1590,8 +1581,7 @@ namespace plugins
                     dest.Items[newCount] = orig.Items[i];
                     newCount = newCount + 1;
 
-                    validChat = new Object();
-                    validChat = orig.Items[i];
+                    protocolo = orig.Items[i];
 
                 }
                 else if (orig.Items[i].GetType().Name.Equals("DateTime"))
@@ -1608,10 +1598,10 @@ namespace plugins
                     newCount = newCount + 1;
                 }
             }
-            if (validChat != null)
+            if (protocolo != null)
             {
                 dest.ItemsElementName[newCount] = nfsetipos.ItemsChoiceType3.InformacoesLote;
-                dest.Items[newCount] = validChat;
+                dest.Items[newCount] = protocolo;
                 newCount = newCount + 1;
             }
 
