@@ -1674,19 +1674,19 @@ namespace plugins
 
             if (orig.Item.GetType() == typeof(nfse_galrino.tcRetCancelamento))
             {
-                nfse_galrino.tcRetCancelamento orgResposta = (nfse_galrino.tcRetCancelamento)orig.Item;
-                if (orgResposta.NfseCancelamento == null)
+                nfse_galrino.tcRetCancelamento origRetCancelamento = (nfse_galrino.tcRetCancelamento)orig.Item;
+                if (origRetCancelamento.NfseCancelamento == null)
                     return dest;
-                nfsetipos.RetCancelamento destDV = new nfsetipos.RetCancelamento();
+                nfsetipos.RetCancelamento destRetCancelamento = new nfsetipos.RetCancelamento();
 
-                destDV.NfseCancelamento = new nfsetipos.tcCancelamentoNfse[1];
-                destDV.NfseCancelamento[0] = new nfsetipos.tcCancelamentoNfse();
-                destDV.NfseCancelamento[0].versao = "2.00";
+                destRetCancelamento.NfseCancelamento = new nfsetipos.tcCancelamentoNfse[1];
+                destRetCancelamento.NfseCancelamento[0] = new nfsetipos.tcCancelamentoNfse();
+                destRetCancelamento.NfseCancelamento[0].versao = "2.00";
 
                 nfsetipos.tcConfirmacaoCancelamento destCC = new nfsetipos.tcConfirmacaoCancelamento();
 
-                nfse_galrino.tcCancelamentoNfse origDV = orgResposta.NfseCancelamento;
-                nfse_galrino.tcConfirmacaoCancelamento origCC = origDV.ConfirmacaoCancelamento;
+                nfse_galrino.tcCancelamentoNfse origCancelamento = origRetCancelamento.NfseCancelamento;
+                nfse_galrino.tcConfirmacaoCancelamento origCC = origCancelamento.ConfirmacaoCancelamento;
 
                 destCC.Pedido = new nfsetipos.tcPedidoCancelamento();
                 destCC.Pedido.InfPedidoCancelamento = new nfsetipos.tcInfPedidoCancelamento();
@@ -1701,9 +1701,9 @@ namespace plugins
                 destCC.Pedido.InfPedidoCancelamento.IdentificacaoNfse.Numero = origCC.Pedido.InfPedidoCancelamento.Numero;
                 destCC.DataHora = origCC.DataHora;
 
-                destDV.NfseCancelamento[0].Confirmacao = destCC;
+                destRetCancelamento.NfseCancelamento[0].Confirmacao = destCC;
 
-                dest.Item = destDV;
+                dest.Item = destRetCancelamento;
             }
 
 
@@ -1812,19 +1812,19 @@ namespace plugins
             // Caso seja NF
             if (orig.Item.GetType() == typeof(nfse_galrino.tcCompNfse))
             {
-                nfsetipos.tcCompNfse ListaCompNfse = new nfsetipos.tcCompNfse();
-                ListaCompNfse.Nfse = new tcNfse();
-                ListaCompNfse.Nfse.versao = "2.00";
-                ListaCompNfse.Nfse.InfNfse = new tcInfNfse();
+                nfsetipos.tcCompNfse compNfse = new nfsetipos.tcCompNfse();
+                compNfse.Nfse = new tcNfse();
+                compNfse.Nfse.versao = "2.00";
+                compNfse.Nfse.InfNfse = new tcInfNfse();
 
                 nfse_galrino.tcInfNfse nfseOrig = ((nfse_galrino.tcCompNfse)orig.Item).Nfse.InfNfse;
-                nfsetipos.tcInfNfse nfseDest = ListaCompNfse.Nfse.InfNfse;
+                nfsetipos.tcInfNfse nfseDest = compNfse.Nfse.InfNfse;
 
                 #region infos gerais
                 ConverteNfse(nfseOrig, nfseDest);
                 #endregion
 
-                dest.Item = ListaCompNfse;
+                dest.Item = compNfse;
             }
 
             return dest;
@@ -1859,22 +1859,22 @@ namespace plugins
 
             foreach (XmlNode _contribuinte in _listaContribuinte)
             {
-                XmlNode _cnpj = _contribuinte.FirstChild;
+                XmlNode _nodo = _contribuinte.FirstChild;
 
-                if (_cnpj.InnerText.Equals(cnpj))
+                if (_nodo.InnerText.Equals(cnpj))
                 {
                     //pega pr. cnpj achado
-                    _cnpj = _cnpj.NextSibling;
+                    _nodo = _nodo.NextSibling;
 
-                    while ((_cnpj != null))
+                    while ((_nodo != null))
                     {
-                        if (_cnpj.LocalName.Equals("chave"))
+                        if (_nodo.LocalName.Equals("chave"))
                         {
                             //pega segundo tag = chave, pois o node pode ter mais de um 
                             //chave dentro dele por isso usa o while.
-                            nomeCertificado = _cnpj.InnerText;
+                            nomeCertificado = _nodo.InnerText;
                         }
-                        _cnpj = _cnpj.NextSibling;
+                        _nodo = _nodo.NextSibling;
                     }
                 }
 
