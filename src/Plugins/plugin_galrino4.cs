@@ -541,7 +541,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.LoteRps.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.LoteRps.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
             
             #region lote de rps
 
@@ -693,7 +693,7 @@ namespace plugins
                                 destServico.ListaItensServico[iTotalServicos].ValorUnitario = decValorUni;
                                 
                                 destServico.ListaItensServico[iTotalServicos].ValorDesconto = envio.ComplementoServicos[x].Servico.Valores.DescontoIncondicionado - envio.ComplementoServicos[x].Servico.Valores.DescontoCondicionado;
-                                destServico.ListaItensServico[iTotalServicos].ValorDescontoSpecified = destServico.ListaItensServico[iTotalServicos].ValorDesconto > 0 ? true : false;
+                                destServico.ListaItensServico[iTotalServicos].ValorDescontoSpecified = destServico.ListaItensServico[iTotalServicos].ValorDesconto > 0;
 
                                 destServico.ListaItensServico[iTotalServicos].ValorLiquido = decQuant * decValorUni - destServico.ListaItensServico[iTotalServicos].ValorDesconto;
 
@@ -840,7 +840,7 @@ namespace plugins
 
                             destTomador.Endereco.Cep = null;
 
-                            destTomador.Endereco.CodigoPais = origTomador.Endereco.CodigoPaisSpecified == true ? origTomador.Endereco.CodigoPais.ToString() : null;
+                            destTomador.Endereco.CodigoPais = origTomador.Endereco.CodigoPaisSpecified ? origTomador.Endereco.CodigoPais.ToString() : null;
                         }
 
                     }
@@ -884,7 +884,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.LoteRps.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.LoteRps.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
             
             #region lote de rps
 
@@ -1039,7 +1039,7 @@ namespace plugins
                                 destServico.ListaItensServico[iTotalServicos].ValorUnitario = envio.ComplementoServicos[x].ValorUnitario;
 
                                 destServico.ListaItensServico[iTotalServicos].ValorDesconto = envio.ComplementoServicos[x].Servico.Valores.DescontoIncondicionado - envio.ComplementoServicos[x].Servico.Valores.DescontoCondicionado;
-                                destServico.ListaItensServico[iTotalServicos].ValorDescontoSpecified = destServico.ListaItensServico[iTotalServicos].ValorDesconto > 0 ? true : false;
+                                destServico.ListaItensServico[iTotalServicos].ValorDescontoSpecified = destServico.ListaItensServico[iTotalServicos].ValorDesconto > 0;
 
                                 destServico.ListaItensServico[iTotalServicos].ValorLiquido = envio.ComplementoServicos[x].Quantidade * envio.ComplementoServicos[x].ValorUnitario - destServico.ListaItensServico[iTotalServicos].ValorDesconto;
 
@@ -1619,7 +1619,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.Prestador.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.Prestador.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
             dest.NumeroLote = orig.Protocolo;
 
             return dest;
@@ -1636,7 +1636,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.Pedido.InfPedidoCancelamento.IdentificacaoNfse.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
 
             dest.Pedido = new nfse_galrino.tcPedidoCancelamento();
             dest.Pedido.InfPedidoCancelamento = new nfse_galrino.tcInfPedidoCancelamento();
@@ -1721,7 +1721,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.Prestador.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.Prestador.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
 
             dest.Faixa = new nfse_galrino.ConsultarNfseFaixaEnvioFaixa();
             string strNumeroNfse = orig.Faixa.NumeroNfseInicial;
@@ -1788,7 +1788,7 @@ namespace plugins
             dest.IdentificacaoRequerente.CpfCnpj.Item = orig.Prestador.CpfCnpj.Item;
             dest.IdentificacaoRequerente.InscricaoMunicipal = orig.Prestador.InscricaoMunicipal;
             dest.IdentificacaoRequerente.Senha = envio.Credenciais.Senha;
-            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h") ? true : false;
+            dest.IdentificacaoRequerente.Homologa = envio.Ambiente.Equals("h");
 
             dest.IdentificacaoRps = new nfse_galrino.tcIdentificacaoRps();
             dest.IdentificacaoRps.Numero = orig.IdentificacaoRps.Numero;
